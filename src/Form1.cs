@@ -104,7 +104,7 @@ namespace HtmlView
             }
             // This does not wait for the editor, so the next click rewrites the file while it may
             // still be open.
-            Process.Start("notepad.exe", filepath);
+            Process.Start("notepad.exe", "\"" + filepath + "\"");
         }
 
         private void FindKey_Click(object sender, EventArgs e)

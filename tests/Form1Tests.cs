@@ -86,6 +86,25 @@ namespace HtmlView.Tests
         }
 
         [Fact]
+        public void ElementViewWritesTheBodyToTheFileAndOpensIt()
+        {
+            string current = Environment.CurrentDirectory;
+            using (Form1 form = Browse(PageUrl("<html><body><p>One</p></body></html>")))
+            {
+                Environment.CurrentDirectory = folder;
+                try
+                {
+                    Click(form, "ElementView");
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = current;
+                }
+                Assert.Equal("<p>One</p>------------------\n", File.ReadAllText(Path.Combine(folder, "c:\\htmlview.txt")));
+            }
+        }
+
+        [Fact]
         public void GetElementListsEveryElementAndMarksThoseWithAnIdOrAName()
         {
             string page = "<html><head></head><body><p id=\"first\">One &amp; two</p><input name=\"q\">"
