@@ -83,7 +83,7 @@ namespace HtmlView
             {
                 return;
             }
-            String filepath = "c:\\htmlview.txt";
+            String filepath = Path.Combine(Path.GetTempPath(), "htmlview.txt");
             FileInfo fi = new FileInfo(filepath);
             // OpenWrite does not truncate, so without this delete, a shorter body would leave
             // bytes from the previous run at the end.

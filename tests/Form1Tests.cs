@@ -88,19 +88,12 @@ namespace HtmlView.Tests
         [Fact]
         public void ElementViewWritesTheBodyToTheFileAndOpensIt()
         {
-            string current = Environment.CurrentDirectory;
+            string file = Path.Combine(Path.GetTempPath(), "htmlview.txt");
+            File.Delete(file);
             using (Form1 form = Browse(PageUrl("<html><body><p>One</p></body></html>")))
             {
-                Environment.CurrentDirectory = folder;
-                try
-                {
-                    Click(form, "ElementView");
-                }
-                finally
-                {
-                    Environment.CurrentDirectory = current;
-                }
-                Assert.Equal("<p>One</p>------------------\n", File.ReadAllText(Path.Combine(folder, "c:\\htmlview.txt")));
+                Click(form, "ElementView");
+                Assert.Equal("<p>One</p>------------------\n", File.ReadAllText(file));
             }
         }
 
